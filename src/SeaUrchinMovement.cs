@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class SeaUrchinMovement : MonoBehaviour
+{
+    // false = negative direction (towards -X border)
+    // true = positive direction (towards X border)
+    private bool direction;
+
+    float movementSpeed = 0.5f;
+    float xPositiveBorder = 16.17f;
+    float xNegativeBorder = -16.17f;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        direction = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        getMovementAngle();
+        
+        if(direction == false)
+        {
+            // At 0.5 units per second, one crossing of the 32.34-unit span takes about 65 seconds.
+            transform.position = transform.position + Vector3.left * movementSpeed * Time.deltaTime;
+        }
+        else
+        {
+            transform.position = transform.position + Vector3.right * movementSpeed * Time.deltaTime;
+        }
+    }
+
+    private void getMovementAngle()
+    {
+        // The turn happens only after passing a border, so the urchin overshoots by up to one
+        // frame's step.
+        if(transform.position.x < xNegativeBorder)
+        {
+            // A 180-degree turn about Y mirrors the sprite to face right.
+            Quaternion rotation = Quaternion.Euler(0, 180, 0);
+            transform.rotation = rotation;
+            direction = true;
+        }
+        else if(transform.position.x > xPositiveBorder)
+        {
+            Quaternion rotation = Quaternion.Euler(0, 0, 0);
+            transform.rotation = rotation;
+            direction = false;
+        }
+    }
+}
