@@ -68,7 +68,7 @@ public sealed class Game : IDisposable
     public static GameObject Find(string name) => Shell.Find(name);
     public static string Text(string name) => Find(name).GetComponent<TMP_Text>().text;
     public static bool Shown(string name) => EngineHost.Objects.Any(o => o.name == name && o.activeInHierarchy);
-    public static int Count(string name) => EngineHost.Objects.Count(o => o.name == name && o.activeInHierarchy);
+    public static GameObject[] Clones => EngineHost.Objects.Where(o => o.name.EndsWith("(Clone)")).ToArray();
     public static bool Playing(string name) => Find(name).GetComponent<AudioSource>().isPlaying;
     public static Vector3 Position(string name) => Find(name).transform.position;
 

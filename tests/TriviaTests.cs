@@ -119,11 +119,11 @@ public class TriviaTests
         Assert.False(Game.Shown("Pause Screen"));
 
         game.Do("click Bonus Minigame startGame");
-        Assert.Equal(100, EngineHost.Objects.Count(o => o.name.EndsWith("(Clone)")));
+        Assert.Equal(100, Game.Clones.Length);
         Assert.Equal("30", Game.Text("Time"));
         for (int piece = 0; piece < 3; piece++)
-            game.Do($"enter {EngineHost.Objects.First(o => o.name.EndsWith("(Clone)")).name}", "key L");
-        Assert.Equal(97, EngineHost.Objects.Count(o => o.name.EndsWith("(Clone)")));
+            game.Do($"enter {Game.Clones[0].name}", "key L");
+        Assert.Equal(97, Game.Clones.Length);
 
         game.Do("key Escape", "wait 2");
         Assert.Equal("3", Game.Text("Trash Picked"));

@@ -113,7 +113,7 @@ public class WorldTests
         using var game = new Game();
         PlayerDatabase.setEquipped(1, bag);
         game.Open("gotoWorld2");
-        GameObject[] litter = EngineHost.Objects.Where(o => o.name.EndsWith("(Clone)")).ToArray();
+        GameObject[] litter = Game.Clones;
         Assert.Equal(15, litter.Length);
         Assert.All(litter, piece => Assert.InRange(piece.transform.position.x, -18.54f, 18.54f));
         Assert.All(litter, piece => Assert.InRange(piece.transform.position.y, -5.37f, 3.12f));
@@ -128,7 +128,7 @@ public class WorldTests
         game.Do("key E");
         Assert.Equal(reward, PlayerDatabase.getCoins());
         Assert.DoesNotContain(chosen, EngineHost.Objects);
-        Assert.Equal(14, EngineHost.Objects.Count(o => o.name.EndsWith("(Clone)")));
+        Assert.Equal(14, Game.Clones.Length);
     }
 
     [Theory]
