@@ -100,13 +100,16 @@ public class BonusMinigameLogicManager : MonoBehaviour
         pickedTrashes = 0;
         player.GetComponent<Transform>().position = new Vector3(0, 0, -0.5f);
 
-        // Spawns 100 trash pieces at random points inside the play bounds, each one of the first
-        // five prefabs in trashes, so that list needs at least five.
+        // Clears the pieces left from an earlier round, then spawns 100 trash pieces at random
+        // points inside the play bounds, each one of the prefabs in trashes.
+        foreach (MinigameTrashScript piece in FindObjectsOfType<MinigameTrashScript>()){
+            Destroy(piece.gameObject);
+        }
         for (int i = 0; i < 100; i++){
             xPos = UnityEngine.Random.Range(xNegativeBoundary, xPositiveBoundary);
             yPos = UnityEngine.Random.Range(yNegativeBoundary, yPositiveBoundary);
 
-            Instantiate(trashes[UnityEngine.Random.Range(0,5)], new Vector3(xPos, yPos, -0.4f), this.transform.rotation);    
+            Instantiate(trashes[UnityEngine.Random.Range(0,trashes.Count)], new Vector3(xPos, yPos, -0.4f), this.transform.rotation);    
         }
         // Time resumes only after spawning so the timer counts from a full 30.
         Time.timeScale = 1;

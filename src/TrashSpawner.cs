@@ -37,7 +37,7 @@ public class TrashSpawner : MonoBehaviour
             }
 
             // Se instancia aleatoriamente un objeto de basura
-            Instantiate(trashes[Random.Range(0, 5)], new Vector3(xPos, yPos, -0.4f), transform.rotation);
+            Instantiate(trashes[Random.Range(0, trashes.Count)], new Vector3(xPos, yPos, -0.4f), transform.rotation);
         }
     }
 }

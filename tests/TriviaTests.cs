@@ -138,6 +138,8 @@ public class TriviaTests
         Assert.Equal("3", Game.Text("Final Score"));
         Assert.Equal("1 COINS", Game.Text("Coin Reward"));
         Assert.Equal(1, PlayerDatabase.getCoins());
+        game.Do("click Bonus Minigame gotoStartMenu", "click Bonus Minigame startGame");
+        Assert.Equal(100, Game.Clones.Length);
         game.Do("click Bonus Minigame backToWorld");
         Assert.Equal("World 1", game.Scene);
         Assert.Equal(1, Time.timeScale);

@@ -56,6 +56,18 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>Every component of the type on the scene's active objects.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            var found = new List<T>();
+            foreach (GameObject gameObject in EngineHost.objects)
+            {
+                if (gameObject.activeInHierarchy)
+                    found.AddRange(gameObject.GetComponents<T>());
+            }
+            return found.ToArray();
+        }
+
         /// <summary>Keeps the object's root, and so the object, when another scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
