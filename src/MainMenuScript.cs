@@ -23,8 +23,12 @@ public class MainMenuScript : MonoBehaviour
     }
 
     void Awake(){
-        // Keeps this object, and its playing music, across scene loads.
-        DontDestroyOnLoad(gameObject);
+        // Keeps the first copy, whose music plays, across scene loads; a copy made when the menu
+        // scene loads again stays with that scene.
+        if(musicPlayed == false)
+        {
+            DontDestroyOnLoad(gameObject);
+        }
     }
 
     public void playGame()

@@ -337,10 +337,12 @@ public class TriviaLogicManager : MonoBehaviour
             PlayerDatabase.setCoins(score * 2);
         }
 
-        // Clears the potion flags so nothing carries into the next round.
+        // Clears the potion flags and hides their panels so nothing carries into the next round.
         isHealthPotionActive = false;
         isHintPotionActive = false;
         isDoubleCoinPotionActive = false;
+        panels[0].SetActive(false);
+        panels[2].SetActive(false);
     }
 
     /// <summary>
