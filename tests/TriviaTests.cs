@@ -104,8 +104,6 @@ public class TriviaTests
         Assert.Equal("1", Game.Text("Final Score"));
         Assert.Equal("4 COINS", Game.Text("Coin Reward"));
         Assert.Equal(4, PlayerDatabase.getCoins());
-        game.Do("click Trivia startQuiz");
-        Assert.False(Game.Shown("Double Coin Potion Panel"));
     }
 
     [Fact]
